@@ -1,0 +1,204 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+
+public class TutorialHandler : MonoBehaviour {
+
+    /// <summary>
+    /// One latch per step, so each step's prompt starts only once even while its public flag stays
+    /// true.
+    /// </summary>
+    bool stick, stickAgain,p,k, j, s, f, u,fa,fi;
+
+    public GameObject stickObj;
+    public GameObject ArrowObj;
+    public static TutorialHandler _instance;
+
+    /// <summary>
+    /// Set from outside, as jumping and sprinting do here.
+    /// </summary>
+    public bool punched, kicked, jump, sprint, flown, up,flyAgain,fire;
+
+    public AudioClip[] clips;
+    public GameObject[] arrows;
+    public string[] statements;
+
+    public Text messageText;
+    public GameObject tutorialCompleted;
+
+    int stepIndex;
+    
+	void Start () {
+        _instance = this;
+    }
+	
+	
+	void Update ()
+    {
+        // Either axis of the stick's position past 145 counts as moved.
+        if (stickObj.GetComponent<RectTransform>().position.x > 145 || stickObj.GetComponent<RectTransform>().position.y > 145)
+        {
+            if (!stick)
+            {
+                print("Moved");
+                // stepIndex is set after StartCoroutine. This still works because Next reads it
+                // only after its wait.
+                StartCoroutine(Next(arrows[1], 2));
+                stepIndex = 1;
+                stick = true;
+                
+            }
+        }
+
+        if (punched)
+        {
+            if (!p)
+            {
+
+                StartCoroutine(Next(arrows[2], 2));
+                stepIndex = 2;
+                p = true;
+                
+            }
+        }
+        if (kicked)
+        {
+            if (!k)
+            {
+                StartCoroutine(Next(arrows[3], 2));
+                stepIndex = 3;
+                k = true;
+                
+            }
+        }
+        if (jump)
+        {
+            if (!j)
+            {
+                StartCoroutine(Next(arrows[4], 2));
+                stepIndex = 4;
+                j = true;
+                
+            }
+        }
+        if (sprint)
+        {
+            if (!s)
+            {
+                StartCoroutine(Next(arrows[5], 2));
+                stepIndex = 5;
+                s = true;
+                
+            }
+        }
+        if (flown)
+        {
+            if (!f)
+            {
+                StartCoroutine(Next(arrows[6], 0.1f));
+                stepIndex = 6;
+                f = true;
+                
+            }
+        }
+        if (up)
+        {
+            if (!u)
+            {
+                // The "up" step reuses arrow 0 and message 0.
+                StartCoroutine(Next(arrows[0], 2));
+                stepIndex = 0;
+                u = true;
+                
+            }
+        }
+
+        if (flyAgain)
+        {
+            if (!fa)
+            {
+                // From here the arrow and message indexes differ: arrow 8 goes with step 9, and
+                // arrow 7 with step 8. arrows needs at least 9 entries, and statements and clips
+                // at least 10.
+                StartCoroutine(Next(arrows[8], 0.2f));
+                stepIndex = 9;
+                fa = true;
+
+            }
+        }
+
+        // Runs whenever flown is true rather than once. Clearing flown stops a repeat, and the
+        // latch f keeps the flown step from firing again.
+        if (stickObj.GetComponent<RectTransform>().position.x > 145 || stickObj.GetComponent<RectTransform>().position.y > 145)
+        {
+            if (flown)
+            {
+                print("Moved");
+                StartCoroutine(Next(arrows[7], 2));
+                stepIndex = 8;
+                stickAgain = true;
+                flown = false;
+
+            }
+        }
+
+        if (fire)
+        {
+            if (!fi)
+            {
+                StartCoroutine(Done());
+                fi = true;
+            }
+        }
+    }
+
+
+
+
+    /// <summary>
+    /// Hides every arrow and then shows one. The message and clip come from stepIndex as it stands
+    /// when the wait ends, so one later step decides the text for every Next still waiting.
+    /// </summary>
+    IEnumerator Next(GameObject obj, float time)
+    {
+        yield return new WaitForSeconds(time);
+
+        for (int i = 0; i < arrows.Length; i++)
+        {
+            arrows[i].SetActive(false);
+        }
+        obj.SetActive(true);
+
+        messageText.text = statements[stepIndex].ToString();
+        GetComponent<AudioSource>().clip = clips[stepIndex];
+        GetComponent<AudioSource>().Play();
+    }
+
+    IEnumerator Done()
+    {
+        yield return new WaitForSeconds(4);
+        tutorialCompleted.SetActive(true);
+        print("Done");
+    }
+
+    public void jumping()
+    {
+        print("Jumped");
+        jump = true;
+    }
+
+    public void sprinting()
+    {
+        print("Jumped");
+        sprint = true;
+    }
+
+    public void Skip()
+    {
+        // The scene must be in the build list under this exact name.
+        SceneManager.LoadScene("MAINMENU");
+    }
+}
