@@ -59,11 +59,13 @@ public static partial class Program
 					frames = int.Parse(words[1]);
 					break;
 				case "show":
+					Frames(1);
 					Show(Any(words[1]));
-					break;
+					return;
 				case "objects":
+					Frames(1);
 					Print(string.Join(" ", Engine.Active().Select(o => o.name)));
-					break;
+					return;
 				default:
 					Print("commands: send <object> <method> [arg], click <object>, slide <object> <value>, move <object> <x> <y> <z>, key <KeyCode> [frames], frames <n>, show <object>, objects, quit");
 					return;
