@@ -59,7 +59,7 @@ public static partial class Program
 		return weapon;
 	}
 
-	/// <summary>An enemy of the given kind, ten units in front of its mission's hero position.</summary>
+	/// <summary>An enemy of the given kind, ten units in front of its mission's hero position, facing it.</summary>
 	static GameObject Enemy(int kind, GameObject mission, bool on = true)
 	{
 		var enemy = Go(Kinds[kind], mission, z: 10f, on: on, tag: "Enemy");
@@ -83,6 +83,7 @@ public static partial class Program
 			robo.gun = Go("Gun", enemy, 1.5f, 1f, on: false);
 			Add<particleCollisionScript>(robo.gun).HitEffect = Engine.Prefab(Go("GunHitEffect"));
 		}
+		enemy.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 		return enemy;
 	}
 

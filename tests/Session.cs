@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -37,11 +38,22 @@ public abstract class Session
 		return text;
 	}
 
-	protected static bool On(string name) => Do("show " + name).StartsWith(name + " active");
+	/// <summary>From the menu to GamePlay through the cutscene's end event.</summary>
+	protected static void Play(int level, int hero = 0, int levelsCompleted = 10)
+	{
+		Start(levelsCompleted);
+		Do("send MainMenuHandler PlayerSelectionFunction " + hero, "send MainMenuHandler LeagueMode " + level, "send CutSceneEnd LoadSceneFunction", "frames 1");
+	}
+
+	protected static bool On(string name) => ("\n" + Do("show " + name)).Contains("\n" + name + " active at");
 
 	/// <summary>A shown component's value, e.g. Value("phealth", "fillAmount").</summary>
 	protected static string Value(string name, string member) =>
 		Do("show " + name).Split(' ', '\n').First(w => w.StartsWith(member + "=")).Substring(member.Length + 1).Trim();
+
+	protected static float Number(string name, string member) => float.Parse(Value(name, member), CultureInfo.InvariantCulture);
+
+	protected static int Count(string text, string line) => text.Split(line).Length - 1;
 
 	protected static void Set(object target, string field, object value) =>
 		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
