@@ -37,9 +37,8 @@ public class MainManger : MonoBehaviour
 			Instance = this;
 		}
 		Players [MainMenuHandler.playerNum].SetActive (true);
-		// Always moves Players[0], whichever hero was activated above; levelnumber is 1-based, so
-		// level 1 uses index 0.
-		Players [0].transform.position = PlayerPositions [MainMenuHandler.levelnumber - 1].position;
+		// levelnumber is 1-based, so level 1 uses index 0.
+		Players [MainMenuHandler.playerNum].transform.position = PlayerPositions [MainMenuHandler.levelnumber - 1].position;
 		MissionObjects [MainMenuHandler.levelnumber - 1].SetActive (true);
 	}
 	// Use this for initialization
@@ -73,10 +72,12 @@ public class MainManger : MonoBehaviour
 	}
 	public void Restart ()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel (Application.loadedLevel);
 	}
 	public void Home ()
 	{
+		Time.timeScale = 1;
 		SceneManager.LoadScene ("MAINMENU");
 		AdsController.Instance.OnMainMenu();
 	}

@@ -35,8 +35,8 @@ public class PlayerAnimationHandler : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// && binds tighter than ||, so the F key fires regardless of stamina or death.
-		if (Input.GetKey (KeyCode.F) || shouldFire && StaminaImage.fillAmount>0 && !PlayerHealthHandler.playerdead) {
+		// The F key and the fire button both need stamina and a living hero.
+		if ((Input.GetKey (KeyCode.F) || shouldFire) && StaminaImage.fillAmount>0 && !PlayerHealthHandler.playerdead) {
 			// Stamina drains 0.1 per second, so a full bar lasts about ten seconds of firing.
 			StaminaImage.fillAmount -= 0.1f * Time.deltaTime;
 			print ("this function is calling");
@@ -151,6 +151,7 @@ public class PlayerAnimationHandler : MonoBehaviour {
 	public void Fire(){
 		if (!PlayerHealthHandler.playerdead) {
 			anim.Play ("Fire");
+			shouldFire = true;
 			if (TutorialHandler._instance) {
 				TutorialHandler._instance.fire = true;
 			}

@@ -27,8 +27,9 @@ public class PlayerSelection : MonoBehaviour
 
     public void SelectPlayer(int num)
     {
-        // Static, so the choice outlives the scene load and PowerUpsHandler can read it.
-        playerNum = num;
+        // MainMenuHandler's static, so the choice outlives the scene load; MainManger,
+        // CutSceneManager and PowerUpsHandler read it.
+        MainMenuHandler.playerNum = num;
         loadingPanel.SetActive(true);
         SceneManager.LoadScene("MainScene");
     }

@@ -42,8 +42,8 @@ public class PlayingText : MonoBehaviour {
 				yield return new WaitForSeconds(letterPause);
 				currentWord += letter;
 				GetComponent<AudioSource>().Play();
-				// Time scale 0 freezes play until Ok loads GamePlay; WaitForSeconds also stalls
-				// under it.
+				// Time scale 0 freezes play until Ok restores it and loads GamePlay; WaitForSeconds
+				// also stalls under it.
 				if (currentWord.Length == message[i].Length) {
 					Time.timeScale = 0;
 				} 
@@ -53,6 +53,7 @@ public class PlayingText : MonoBehaviour {
 	}
 
 	public void Ok(){
+		Time.timeScale = 1;
 		SceneManager.LoadScene ("GamePlay");
 
 	}

@@ -9,7 +9,7 @@ public class PowerUpsHandler : MonoBehaviour {
 
         // Each hero index turns on a larger set of power-ups than the one before; any other value
         // turns on none.
-        switch (PlayerSelection.playerNum)
+        switch (MainMenuHandler.playerNum)
         {
             case 0:
                 first.SetActive(true);

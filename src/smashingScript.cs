@@ -38,6 +38,7 @@ public class smashingScript : MonoBehaviour {
                         // One impulse-free AddForce call per trigger entry, pushing diagonally up
                         // along all three axes.
                         other.GetComponent<Rigidbody>().AddForce(new Vector3(1500, 1500, 1500));
+                        MainManger.Instance.StartCoroutine(MainManger.Instance.EnableNewCar());
                     }
 
 

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -187,5 +189,87 @@ public class GamePlayTests : Session
 		Do("frames 4");
 		Assert.Contains("rotation (48.00, 0.00, 0.00)", Do("show Wheel"));
 		Assert.Contains("rotation (0.00, 35.00, 0.00)", Do("show Spinner"));
+	}
+
+	[Fact]
+	public void G1_LevelSetupMovesTheChosenHero()
+	{
+		Play(3, 1);
+		Assert.True(On("MissionPanel") && On("Mission3") && !On("Mission1") && !On("Hero0"));
+		Assert.Contains("Hero1 active at (300.00, 0.00, 0.00)", Do("show Hero1"));
+		Do("send MainManger Okay");
+		Assert.False(On("MissionPanel"));
+	}
+
+	[Fact]
+	public void G2_PauseResumeRestartHomeLeaveNoSceneFrozen()
+	{
+		Start();
+		Do("send MainMenuHandler LeagueMode 1", "frames 200", "click OkButton");
+		Assert.Contains("Ads: OnGamePaused", Do("send MainManger Pause"));
+		Assert.True(On("PausePanel") && Time.timeScale == 0f);
+		Do("send MainManger Resume");
+		Assert.True(!On("PausePanel") && Time.timeScale == 1f);
+		Do("send MainManger Pause");
+		Assert.Contains("Loaded scene GamePlay", Do("send MainManger Restart"));
+		Assert.Equal(1f, Time.timeScale);
+		Do("send MainManger Pause");
+		var home = Do("send MainManger Home");
+		Assert.Contains("Ads: OnMainMenu", home);
+		Assert.Contains("Loaded scene MAINMENU", home);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void G3_BeamNeedsStaminaAndALivingHero()
+	{
+		Play(1);
+		Assert.Contains("Enemy is hitting", Do("send PlayerAnimationHandler Fire"));
+		Assert.True(ActivationScript.isActivated && On("Beam") && On("HitParticles(Clone)"));
+		Assert.Equal("hit", Value("Cowboy", "state"));
+		Assert.True(Number("enemyhealth", "fillAmount") < 1f && Number("Stamina", "fillAmount") < 1f);
+		Do("send PlayerAnimationHandler NoFire", "frames 50");
+		Assert.True(On("Beam"));
+		Do("frames 15");
+		Assert.False(On("Beam"));
+		var stamina = Number("Stamina", "fillAmount");
+		Assert.True(Number("Stamina", "fillAmount") > stamina);
+		Do("send PlayerAnimationHandler Fire", "frames 620");
+		Assert.Equal(0f, Number("Stamina", "fillAmount"));
+		Assert.DoesNotContain("Enemy is hitting", Do("key F 5"));
+		Do("send PlayerAnimationHandler NoFire", "frames 120", "send phealth ReducePlayerHealth 60", "frames 1");
+		Assert.DoesNotContain("Enemy is hitting", Do("key F 5"));
+	}
+
+	[Fact]
+	public void G11_PowerUpsFollowHeroAndLevel()
+	{
+		foreach (var (level, hero, on) in new[] { (1, 0, "1000"), (1, 1, "1100"), (1, 2, "1101"), (1, 3, "1111"), (11, 0, "1111") })
+		{
+			Play(level, hero);
+			Assert.Equal(on, string.Concat(new[] { "FirstPower", "SecondPower", "ThirdPower", "Smashing" }.Select(p => On(p) ? "1" : "0")));
+		}
+	}
+
+	[Fact]
+	public void G15_Traffic()
+	{
+		Play(1, 2);
+		Do("send Car OnTriggerEnter Hero2");
+		Assert.Equal("0", Value("Car", "Speed"));
+		Do("send Car OnTriggerExit Hero2");
+		Assert.Equal("15", Value("Car", "Speed"));
+		Do("send Smashing OnTriggerEnter Car");
+		Assert.Contains("SplineController Speed=0 Spline=Path1 enabled=False\n  Rigidbody velocity=(1500.00", Do("show Car"));
+		Assert.DoesNotContain("(Clone)", Do("frames 570", "objects"));
+		var spawned = Regex.Match(Do("frames 30", "objects"), @"Car[AB]\(Clone\)").Value;
+		Assert.Matches("^Path[12]$", Value(spawned, "Spline"));
+		Do("send RunningCowboy CowBoyPathEndReached");
+		var runner = Do("show RunningCowboy");
+		Assert.Contains("state=idle", runner);
+		Assert.Contains("Spline=Path2 enabled=False", runner);
+		Do("send Civilian OnEndReachedFunction");
+		Assert.Contains("Animator state=Walk", Do("show Civilian"));
+		Assert.Equal("3", Value("Civilian", "Speed"));
 	}
 }

@@ -168,4 +168,33 @@ public class MenuTests : Session
 		Assert.False(On("Hero0"));
 		Assert.True(On("Mission7") && On("SceneCamera7") && !On("Mission6"));
 	}
+
+	[Fact]
+	public void M4_ChosenHeroEverywhere()
+	{
+		Start(2);
+		Do("send MainMenuHandler LevelFunction 1");
+		Assert.Contains("interactable=True", Do("show Hero2"));
+		Assert.Contains("Hero3 is not interactable", Do("click Hero3"));
+		Assert.Contains("Loaded scene MainScene", Do("click Hero2"));
+		Assert.True(On("Hero2") && !On("Hero0"));
+		Do("send CutSceneEnd LoadSceneFunction");
+		Assert.True(On("Hero2") && On("Smashing") && !On("ThirdPower"));
+	}
+
+	[Fact]
+	public void B2_BriefingTypedThenPausedUntilOk()
+	{
+		Start();
+		Do("send MainMenuHandler LeagueMode 1");
+		Assert.Contains("PlayingText plays letter (x26)", Do("frames 190"));
+		Assert.Contains("text=Mission 1: beat the Cowboy", Do("show BriefingText"));
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Contains("Loaded scene GamePlay", Do("click OkButton"));
+		Assert.Equal(1f, Time.timeScale);
+		Start();
+		Do("send MainMenuHandler LeagueMode 1", "frames 150");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Contains("Loaded scene GamePlay", Do("send CutSceneEnd LoadSceneFunction"));
+	}
 }
