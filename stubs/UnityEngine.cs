@@ -268,7 +268,7 @@ namespace UnityEngine
 		static float Degrees(double radians)
 		{
 			double d = Math.Round(radians * 180.0 / Math.PI, 3) % 360.0;
-			return (float)(d < 0 ? d + 360.0 : d);
+			return (float)(d < 0 ? d + 360.0 : d + 0.0);
 		}
 
 		public static Quaternion LookRotation(Vector3 forward)
