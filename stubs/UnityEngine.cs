@@ -355,7 +355,7 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
+		public Vector3 velocity { get; set; }
 		public void AddForce(Vector3 force) => velocity += force;
 	}
 
