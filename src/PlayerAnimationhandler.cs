@@ -62,7 +62,7 @@ public class PlayerAnimationHandler : MonoBehaviour {
 		} else {
 			raycastpos.transform.GetChild (0).transform.gameObject.SetActive (false);
 		}
-		if (!shouldFire) {
+		if (!shouldFire && !Input.GetKey (KeyCode.F)) {
 			StaminaImage.fillAmount += 0.1f * Time.deltaTime;
 		}
 		if (goUp) {

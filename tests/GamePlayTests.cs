@@ -234,6 +234,8 @@ public class GamePlayTests : Session
 		Assert.False(On("Beam"));
 		var stamina = Number("Stamina", "fillAmount");
 		Assert.True(Number("Stamina", "fillAmount") > stamina);
+		Do("key F 30");
+		Assert.True(Number("Stamina", "fillAmount") < stamina);
 		Do("send PlayerAnimationHandler Fire", "frames 620");
 		Assert.Equal(0f, Number("Stamina", "fillAmount"));
 		Assert.DoesNotContain("Enemy is hitting", Do("key F 5"));
