@@ -65,7 +65,7 @@ public class MenuTests : Session
 		foreach (var (level, answer) in new[] { (4, ""), (5, "RateYesC"), (10, "RateNo") })
 		{
 			Do("send MainMenuHandler LeagueMode " + level, "send CutSceneEnd LoadSceneFunction", "frames 1");
-			Assert.Contains("Ads: OnSettings", Do("send MainManger Next", "frames 1"));
+			Assert.Contains("Ads: OnSettings", Do("send MainManger Next"));
 			Assert.True(On("LevelSelection") && !On("PlayerSelection"));
 			Assert.Equal(answer != "", On("RATEpANEL"));
 			if (answer == "") continue;
