@@ -50,7 +50,7 @@ public class MainMenuHandler : MonoBehaviour
 			// The rate prompt appears only after finishing level 5 or 10.
 			if(levelnumber == 5 || levelnumber == 10){
 				RATEpANEL.SetActive(true);
-				AnalyticsEvent.LevelComplete("Level 5");
+				AnalyticsEvent.LevelComplete("Level " + levelnumber);
 
 			}
 		}

@@ -99,10 +99,10 @@ public class RobGirlHandler : MonoBehaviour
                                 }
                             }
 
-                            // fire2 was set by the block above, so "Fire2" can be tried on the
-                            // same frame; it starts only once "Fire" is no longer the current
-                            // state.
-                            if (fire2)
+                            // Tried from the frame after "Fire" was played, since a played state
+                            // becomes current only at the animator's next update; it starts once
+                            // "Fire" is no longer the current state.
+                            else if (fire2)
                             {
 
                                 if (!anim.GetCurrentAnimatorStateInfo(0).IsName("Fire"))
@@ -203,7 +203,7 @@ public class RobGirlHandler : MonoBehaviour
                                 }
                             }
 
-                            if (fire2)
+                            else if (fire2)
                             {
 
                                 if (!anim.GetCurrentAnimatorStateInfo(0).IsName("Fire"))

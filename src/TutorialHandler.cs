@@ -130,11 +130,12 @@ public class TutorialHandler : MonoBehaviour {
             }
         }
 
-        // Runs whenever flown is true rather than once. Clearing flown stops a repeat, and the
-        // latch f keeps the flown step from firing again.
+        // Runs whenever flown is true and the fly step's arrow shows rather than once, so a stick
+        // still held when flying does not replace the fly step's message. Clearing flown stops a
+        // repeat, and the latch f keeps the flown step from firing again.
         if (stickObj.GetComponent<RectTransform>().position.x > 145 || stickObj.GetComponent<RectTransform>().position.y > 145)
         {
-            if (flown)
+            if (flown && arrows[6].activeSelf)
             {
                 print("Moved");
                 StartCoroutine(Next(arrows[7], 2));

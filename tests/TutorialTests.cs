@@ -6,6 +6,9 @@ public class TutorialTests : Session
 	public void T1_EachStepShowsItsArrowAndClipAfterItsDelay()
 	{
 		Start();
+		Do("send MainMenuHandler TutorialFunction", "move Stick 200 0 0", "send PlayerAnimationHandler FlyFunction", "frames 10");
+		Assert.Equal("step6", Value("TutorialHandler", "clip"));
+		Start();
 		Do("send MainMenuHandler TutorialFunction", "frames 1");
 		foreach (var (command, arrow, step) in new[] { ("move Stick 200 0 0", 1, 1), ("send PlayerAnimationHandler Punch", 2, 2),
 			("send PlayerAnimationHandler Kick", 3, 3), ("send TutorialHandler jumping", 4, 4), ("send TutorialHandler sprinting", 5, 5),
