@@ -44,9 +44,7 @@ public class TutorialHandler : MonoBehaviour {
             if (!stick)
             {
                 print("Moved");
-                // stepIndex is set after StartCoroutine. This still works because Next reads it
-                // only after its wait.
-                StartCoroutine(Next(arrows[1], 2));
+                StartCoroutine(Next(arrows[1], 2, 1));
                 stepIndex = 1;
                 stick = true;
                 
@@ -58,7 +56,7 @@ public class TutorialHandler : MonoBehaviour {
             if (!p)
             {
 
-                StartCoroutine(Next(arrows[2], 2));
+                StartCoroutine(Next(arrows[2], 2, 2));
                 stepIndex = 2;
                 p = true;
                 
@@ -68,7 +66,7 @@ public class TutorialHandler : MonoBehaviour {
         {
             if (!k)
             {
-                StartCoroutine(Next(arrows[3], 2));
+                StartCoroutine(Next(arrows[3], 2, 3));
                 stepIndex = 3;
                 k = true;
                 
@@ -78,7 +76,7 @@ public class TutorialHandler : MonoBehaviour {
         {
             if (!j)
             {
-                StartCoroutine(Next(arrows[4], 2));
+                StartCoroutine(Next(arrows[4], 2, 4));
                 stepIndex = 4;
                 j = true;
                 
@@ -88,7 +86,7 @@ public class TutorialHandler : MonoBehaviour {
         {
             if (!s)
             {
-                StartCoroutine(Next(arrows[5], 2));
+                StartCoroutine(Next(arrows[5], 2, 5));
                 stepIndex = 5;
                 s = true;
                 
@@ -98,7 +96,7 @@ public class TutorialHandler : MonoBehaviour {
         {
             if (!f)
             {
-                StartCoroutine(Next(arrows[6], 0.1f));
+                StartCoroutine(Next(arrows[6], 0.1f, 6));
                 stepIndex = 6;
                 f = true;
                 
@@ -109,7 +107,7 @@ public class TutorialHandler : MonoBehaviour {
             if (!u)
             {
                 // The "up" step reuses arrow 0 and message 0.
-                StartCoroutine(Next(arrows[0], 2));
+                StartCoroutine(Next(arrows[0], 2, 0));
                 stepIndex = 0;
                 u = true;
                 
@@ -123,22 +121,21 @@ public class TutorialHandler : MonoBehaviour {
                 // From here the arrow and message indexes differ: arrow 8 goes with step 9, and
                 // arrow 7 with step 8. arrows needs at least 9 entries, and statements and clips
                 // at least 10.
-                StartCoroutine(Next(arrows[8], 0.2f));
+                StartCoroutine(Next(arrows[8], 0.2f, 9));
                 stepIndex = 9;
                 fa = true;
 
             }
         }
 
-        // Runs whenever flown is true and the fly step's arrow shows rather than once, so a stick
-        // still held when flying does not replace the fly step's message. Clearing flown stops a
-        // repeat, and the latch f keeps the flown step from firing again.
+        // Runs whenever flown is true rather than once. Clearing flown stops a repeat, and the
+        // latch f keeps the flown step from firing again.
         if (stickObj.GetComponent<RectTransform>().position.x > 145 || stickObj.GetComponent<RectTransform>().position.y > 145)
         {
-            if (flown && arrows[6].activeSelf)
+            if (flown)
             {
                 print("Moved");
-                StartCoroutine(Next(arrows[7], 2));
+                StartCoroutine(Next(arrows[7], 2, 8));
                 stepIndex = 8;
                 stickAgain = true;
                 flown = false;
@@ -160,10 +157,10 @@ public class TutorialHandler : MonoBehaviour {
 
 
     /// <summary>
-    /// Hides every arrow and then shows one. The message and clip come from stepIndex as it stands
-    /// when the wait ends, so one later step decides the text for every Next still waiting.
+    /// Hides every arrow and then shows one with its own step's message and clip, even when a later
+    /// step has started during the wait.
     /// </summary>
-    IEnumerator Next(GameObject obj, float time)
+    IEnumerator Next(GameObject obj, float time, int step)
     {
         yield return new WaitForSeconds(time);
 
@@ -173,8 +170,8 @@ public class TutorialHandler : MonoBehaviour {
         }
         obj.SetActive(true);
 
-        messageText.text = statements[stepIndex].ToString();
-        GetComponent<AudioSource>().clip = clips[stepIndex];
+        messageText.text = statements[step].ToString();
+        GetComponent<AudioSource>().clip = clips[step];
         GetComponent<AudioSource>().Play();
     }
 
