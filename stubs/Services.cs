@@ -13,8 +13,6 @@ namespace SupportService.Advertisement
 		/// <summary>Set only by a test.</summary>
 		internal static bool answerPaid;
 
-		bool consent;
-
 		public event Action<bool, string> OnItemPurchased;
 
 		void Awake()
@@ -36,11 +34,7 @@ namespace SupportService.Advertisement
 		public void OnExit() => print("Ads: OnExit");
 		public void ShowPrivacyPolicy() => print("Ads: ShowPrivacyPolicy");
 
-		public void SetConsent(bool value)
-		{
-			consent = value;
-			print("Ads: SetConsent " + value);
-		}
+		public void SetConsent(bool value) => print("Ads: SetConsent " + value);
 
 		/// <summary>A purchase request; the store's answer is raised through OnItemPurchased.</summary>
 		public void BuyProduct(string productId)
