@@ -22,7 +22,7 @@ public class DeadManParticleCollision : MonoBehaviour {
 		if (other.gameObject.tag == "Player") {
 			PlayerHealth.GetComponent<PlayerHealthHandler>().ReducePlayerHealth(0.03f);
 			
-			GameObject effect =  (GameObject) Instantiate(deadvillinhitEffect,new Vector3(other.transform.position.x,other.transform.position.y+7,other.transform.position.z),Quaternion.identity);
+			GameObject effect =  Instantiate(deadvillinhitEffect,new Vector3(other.transform.position.x,other.transform.position.y+7,other.transform.position.z),Quaternion.identity);
 			Destroy (effect,1f);
 
 

@@ -167,8 +167,8 @@ public class GirlVillianHandler : MonoBehaviour {
     /// </summary>
     public void GirlFireStart()
     {
-        var clone = Instantiate(effect, golaSpawn.position,golaSpawn.rotation);
-		var clone2 = Instantiate(gola, golaSpawn.position, golaSpawn.rotation);
+        Instantiate(effect, golaSpawn.position,golaSpawn.rotation);
+		Instantiate(gola, golaSpawn.position, golaSpawn.rotation);
     }
 
     public void GirlFireStop()

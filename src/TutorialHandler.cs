@@ -170,7 +170,7 @@ public class TutorialHandler : MonoBehaviour {
         }
         obj.SetActive(true);
 
-        messageText.text = statements[step].ToString();
+        messageText.text = statements[step];
         GetComponent<AudioSource>().clip = clips[step];
         GetComponent<AudioSource>().Play();
     }
