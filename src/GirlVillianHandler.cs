@@ -19,12 +19,12 @@ public class GirlVillianHandler : MonoBehaviour {
 	
 	private bool isDead;
 	private bool called;
-    bool NotWalk = false;
+    bool walkStarted = false;
 	
 	// Use this for initialization
 	void Start () {
 
-		NotWalk = false;
+		walkStarted = false;
 
 		agent = this.GetComponent<NavMeshAgent>();
 		anim = this.GetComponent<Animator> ();
@@ -41,8 +41,8 @@ public class GirlVillianHandler : MonoBehaviour {
         if (!this.GetComponent<Level10Health>())
         {
 			if (ActivationScript.isActivated) {
-				if (NotWalk == false) {
-					NotWalk = true;
+				if (walkStarted == false) {
+					walkStarted = true;
 					
 					
 					anim.SetBool ("canwalk", true);
@@ -103,8 +103,8 @@ public class GirlVillianHandler : MonoBehaviour {
 		else
 		{
 			if (ActivationScript.isActivated) {
-				if (NotWalk == false) {
-					NotWalk = true;
+				if (walkStarted == false) {
+					walkStarted = true;
 					
 					
 					anim.SetBool ("canwalk", true);

@@ -12,9 +12,9 @@ public class OneEyeRoboHandler : MonoBehaviour {
 	NavMeshAgent agent;
 	Animator anim, panim;
 	GameObject Player;
-	bool called, isDead, NotWalk;
+	bool called, isDead, walkStarted;
 	void Start () {
-		NotWalk = true;
+		walkStarted = true;
 		agent = GetComponent<NavMeshAgent> ();
 		anim = GetComponent <Animator> ();
 		Player = GameObject.FindGameObjectWithTag ("Player");
@@ -27,8 +27,8 @@ public class OneEyeRoboHandler : MonoBehaviour {
 		// GetComponent runs every frame in both branches.
 		if (!GetComponent<Level10Health> ()) {
 			if (ActivationScript.isActivated) {
-				if (!NotWalk) {
-					NotWalk = true;
+				if (!walkStarted) {
+					walkStarted = true;
 					anim.SetBool ("canwalk", true);
 				}
 				float distance = Vector3.Distance (transform.position, Player.transform.position);
@@ -69,8 +69,8 @@ public class OneEyeRoboHandler : MonoBehaviour {
 			}
 		} else {
 			if (ActivationScript.isActivated) {
-				if (!NotWalk) {
-					NotWalk = true;
+				if (!walkStarted) {
+					walkStarted = true;
 					anim.SetBool ("canwalk", true);
 				}
 				float distance = Vector3.Distance (transform.position, Player.transform.position);

@@ -22,7 +22,7 @@ public class RobGirlHandler : MonoBehaviour
     /// <summary>
     /// Set on the first activated frame, so "canwalk" is switched on once rather than every frame.
     /// </summary>
-    private bool NotWalk;
+    private bool walkStarted;
 
     /// <summary>
     /// fire1 and fire2 alternate the two attacks: "Fire" sets both true, "Fire2" clears both, so
@@ -36,7 +36,7 @@ public class RobGirlHandler : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        NotWalk = false;
+        walkStarted = false;
         // Cleared on every enemy's Start, so the chase begins only after activation is set again
         // later in the scene.
         ActivationScript.isActivated = false;
@@ -57,9 +57,9 @@ public class RobGirlHandler : MonoBehaviour
             print("inside up");
             if (ActivationScript.isActivated == true)
             {
-                if (NotWalk == false)
+                if (walkStarted == false)
                 {
-                    NotWalk = true;
+                    walkStarted = true;
                     anim.SetBool("canwalk", true);
                 }
             
@@ -165,9 +165,9 @@ public class RobGirlHandler : MonoBehaviour
             // Same steps as the branch above, using Level10Health.enemyDead from this object.
             if (ActivationScript.isActivated == true)
             {
-                if (NotWalk == false)
+                if (walkStarted == false)
                 {
-                    NotWalk = true;
+                    walkStarted = true;
                     anim.SetBool("canwalk", true);
                 }
             

@@ -18,7 +18,7 @@ public class cowBoyHandler : MonoBehaviour {
 
     private bool tenCalled = false;
 
-    bool NotWalk = false;
+    bool walkStarted = false;
 
     public GameObject hammer;
 
@@ -30,7 +30,7 @@ public class cowBoyHandler : MonoBehaviour {
         Player = GameObject.FindGameObjectWithTag("Player");
         panim = Player.GetComponent<Animator>();
 
-		NotWalk = true;
+		walkStarted = true;
 
     }
 
@@ -43,8 +43,8 @@ public class cowBoyHandler : MonoBehaviour {
         if (!this.GetComponent<Level10Health>())
         {
 			if (ActivationScript.isActivated) {
-				if (NotWalk == false) {
-					NotWalk = true;
+				if (walkStarted == false) {
+					walkStarted = true;
 					
 					
 					anim.SetBool ("canwalk", true);
@@ -104,8 +104,8 @@ public class cowBoyHandler : MonoBehaviour {
         else
         {
 			if (ActivationScript.isActivated) {
-				if (NotWalk == false) {
-					NotWalk = true;
+				if (walkStarted == false) {
+					walkStarted = true;
 					
 					
 					anim.SetBool ("canwalk", true);
