@@ -12,16 +12,16 @@ public class PlayingText : MonoBehaviour {
 	public  float letterPause;
 	public 	Text myText;
 	public static bool Checkjoystick,hideEverything;
-	int i;
+	int messageIndex;
 
 	void Start () {
 		letterPause = 0.1f;
 
 		if (TutorialHandler._instance) {
-			i = 0;
+			messageIndex = 0;
 			} else {
 			// Briefing index follows the 1-based level; the tutorial always uses message 0.
-			i = MainMenuHandler.levelnumber-1;
+			messageIndex = MainMenuHandler.levelnumber-1;
 			}
 		
 		StartCoroutine (TypeText ());
@@ -37,14 +37,14 @@ public class PlayingText : MonoBehaviour {
 		print ("TypeText Called");
 
 		foreach (char letter in 
-		         message[i].ToCharArray()
+		         message[messageIndex].ToCharArray()
 		         ) {
 				yield return new WaitForSeconds(letterPause);
 				currentWord += letter;
 				GetComponent<AudioSource>().Play();
 				// Time scale 0 freezes play until Ok restores it and loads GamePlay; WaitForSeconds
 				// also stalls under it.
-				if (currentWord.Length == message[i].Length) {
+				if (currentWord.Length == message[messageIndex].Length) {
 					Time.timeScale = 0;
 				} 
 

@@ -11,7 +11,7 @@ public class TutorialHandler : MonoBehaviour {
     /// One latch per step, so each step's prompt starts only once even while its public flag stays
     /// true.
     /// </summary>
-    bool stick, stickAgain,p,k, j, s, f, u,fa,fi;
+    bool stick, stickAgain,punchSeen,kickSeen, jumpSeen, sprintSeen, flownSeen, upSeen,flyAgainSeen,fireSeen;
 
     public GameObject stickObj;
     public GameObject ArrowObj;
@@ -53,83 +53,83 @@ public class TutorialHandler : MonoBehaviour {
 
         if (punched)
         {
-            if (!p)
+            if (!punchSeen)
             {
 
                 StartCoroutine(Next(arrows[2], 2, 2));
                 stepIndex = 2;
-                p = true;
+                punchSeen = true;
                 
             }
         }
         if (kicked)
         {
-            if (!k)
+            if (!kickSeen)
             {
                 StartCoroutine(Next(arrows[3], 2, 3));
                 stepIndex = 3;
-                k = true;
+                kickSeen = true;
                 
             }
         }
         if (jump)
         {
-            if (!j)
+            if (!jumpSeen)
             {
                 StartCoroutine(Next(arrows[4], 2, 4));
                 stepIndex = 4;
-                j = true;
+                jumpSeen = true;
                 
             }
         }
         if (sprint)
         {
-            if (!s)
+            if (!sprintSeen)
             {
                 StartCoroutine(Next(arrows[5], 2, 5));
                 stepIndex = 5;
-                s = true;
+                sprintSeen = true;
                 
             }
         }
         if (flown)
         {
-            if (!f)
+            if (!flownSeen)
             {
                 StartCoroutine(Next(arrows[6], 0.1f, 6));
                 stepIndex = 6;
-                f = true;
+                flownSeen = true;
                 
             }
         }
         if (up)
         {
-            if (!u)
+            if (!upSeen)
             {
                 // The "up" step reuses arrow 0 and message 0.
                 StartCoroutine(Next(arrows[0], 2, 0));
                 stepIndex = 0;
-                u = true;
+                upSeen = true;
                 
             }
         }
 
         if (flyAgain)
         {
-            if (!fa)
+            if (!flyAgainSeen)
             {
                 // From here the arrow and message indexes differ: arrow 8 goes with step 9, and
                 // arrow 7 with step 8. arrows needs at least 9 entries, and statements and clips
                 // at least 10.
                 StartCoroutine(Next(arrows[8], 0.2f, 9));
                 stepIndex = 9;
-                fa = true;
+                flyAgainSeen = true;
 
             }
         }
 
         // Runs whenever flown is true rather than once. Clearing flown stops a repeat, and the
-        // latch f keeps the flown step from firing again.
+        // latch flownSeen keeps the flown step from firing again.
         if (stickObj.GetComponent<RectTransform>().position.x > 145 || stickObj.GetComponent<RectTransform>().position.y > 145)
         {
             if (flown)
@@ -145,10 +145,10 @@ public class TutorialHandler : MonoBehaviour {
 
         if (fire)
         {
-            if (!fi)
+            if (!fireSeen)
             {
                 StartCoroutine(Done());
-                fi = true;
+                fireSeen = true;
             }
         }
     }
